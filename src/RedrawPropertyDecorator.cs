@@ -1,0 +1,18 @@
+using ExplorerFramework;
+
+namespace MaxExplorerBindings
+{
+   /// <summary>
+   /// Adapter redrawing viewports passed during the execution of the property edit
+   /// </summary>
+   public class RedrawPropertyDecorator : PropertyDescriptorDecoratorAdapter
+   {
+      /// <summary>
+      /// Creates a decorator for some property
+      /// </summary>
+      /// <param name="decorated">The property to decorate</param>
+      public RedrawPropertyDecorator(System.ComponentModel.PropertyDescriptor decorated) 
+         : base (decorated)
+      {}
+    }
+}
