@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 using ExplorerFramework;
 using CSharpUtilities;
+using Host;
 
 namespace MaxExplorerBindings
 {
@@ -46,6 +47,18 @@ namespace MaxExplorerBindings
       public override void Cancel()
       {}
 
+      /// <see cref="Command.Execute"/>
+      public override void Execute()
+      {
+         // The right-clicked node is a material node of the explorer.
+         Material material= (Material)mTargetNode.WrappedObject;
+         foreach(TraversalNode node in mNodeCollection)
+         {
+            SceneNode sceneNode= node.WrappedObject as SceneNode;
+            if(null != sceneNode)
+               sceneNode.Material= material;
+         }
+      }
 
       /// <summary>
       /// Node that was right-clicked to access menu
@@ -116,7 +129,45 @@ namespace MaxExplorerBindings
          mCanceled= true; 
          base.Cancel(); 
       }
+
+      /// <see cref="Command.Execute"/>
+      public override void Execute()
+      {
+         // What the wrapped command changes becomes one undo entry named after the command.
+         Hold.Begin();
+         base.Execute();
+         if(mCanceled)
+            Hold.Cancel();
+         else
+            Hold.Accept(Name);
+      }
       
       private bool mCanceled;
+   }
+
+   /// <summary>
+   /// Wrapper redrawing the viewports after a command
+   /// </summary>
+   public class RedrawViewportCommand : CommandDecoratorAdapter
+   {
+      /// <summary>
+      /// Constructor
+      /// </summary>
+      /// <param name="wrappedCommand">The command to wrap</param>
+      /// <param name="completeRedraw">Whether the redraw is complete</param>
+      public RedrawViewportCommand(Command wrappedCommand, bool completeRedraw)
+         : base (wrappedCommand)
+      {
+         mCompleteRedraw= completeRedraw;
+      }
+
+      /// <see cref="Command.Execute"/>
+      public override void Execute()
+      {
+         base.Execute();
+         Viewports.Redraw(mCompleteRedraw);
+      }
+
+      private bool mCompleteRedraw;
    }
 }

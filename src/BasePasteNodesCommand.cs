@@ -66,6 +66,24 @@ namespace MaxExplorerBindings
          return rc;
       }
       
+      /// <see cref="Command.Execute"/>
+      public override void Execute()
+      {
+         ExplorerNodesClipData data= ExplorerNodesClipboard.GetData();
+         bool rc;
+         if(data.IsCopy)
+            rc= DoCopyPasteNodes(data.AnimHandles);
+         else
+         {
+            rc= DoCutPasteNodes(data.AnimHandles);
+            // The cut nodes have moved, so the entry is dropped and paste is no longer offered.
+            ExplorerNodesClipboard.SetData(null);
+         }
+
+         if(!rc)
+            MessageBox.Show("Some of the nodes could not be pasted.", kName);
+      }
+
       /// <see cref="Command.Cancel"/>
       public override void Cancel()
       {}

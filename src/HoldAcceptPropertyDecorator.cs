@@ -1,4 +1,5 @@
 using ExplorerFramework;
+using Host;
 
 namespace MaxExplorerBindings
 {
@@ -17,6 +18,14 @@ namespace MaxExplorerBindings
          // The undo entry text is built from the EditPrefix format with the property name inserted
          // as argument 0.
          mUndoText= string.Format(MaxExplorerBindingsResources.GetString("EditPrefix"), decorated.Name);
+      }
+
+      /// <see cref="PropertyDescriptorDecoratorAdapter.SetValue"/>
+      public override void SetValue(object component, object value)
+      {
+         Hold.Begin();
+         DecoratedDescriptor.SetValue(component, value);
+         Hold.Accept(mUndoText);
       }
 
       /// <summary>

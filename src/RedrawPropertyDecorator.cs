@@ -1,4 +1,5 @@
 using ExplorerFramework;
+using Host;
 
 namespace MaxExplorerBindings
 {
@@ -14,5 +15,12 @@ namespace MaxExplorerBindings
       public RedrawPropertyDecorator(System.ComponentModel.PropertyDescriptor decorated) 
          : base (decorated)
       {}
+
+      /// <see cref="PropertyDescriptorDecoratorAdapter.SetValue"/>
+      public override void SetValue(object component, object value)
+      {
+         DecoratedDescriptor.SetValue(component, value);
+         Viewports.Redraw(false);
+      }
     }
 }

@@ -1,4 +1,5 @@
 using ExplorerFramework;
+using Host;
 
 namespace MaxExplorerBindings
 {
@@ -34,6 +35,39 @@ namespace MaxExplorerBindings
          PutValueRestoreObject(component, DecoratedDescriptor);
          
          this.DecoratedDescriptor.SetValue(component, value); 
+      }
+
+      /// <summary>
+      /// Puts into the hold what brings back the current value of a property
+      /// </summary>
+      /// <param name="component">Whose property it is</param>
+      /// <param name="descriptor">The property</param>
+      private static void PutValueRestoreObject(object component, System.ComponentModel.PropertyDescriptor descriptor)
+      {
+         Hold.Put(new ValueRestoreObject(component, descriptor));
+      }
+
+      /// <summary>
+      /// Keeps the value of a property, and sets it back on restore
+      /// </summary>
+      private class ValueRestoreObject : IRestoreObject
+      {
+         public ValueRestoreObject(object component, System.ComponentModel.PropertyDescriptor descriptor)
+         {
+            mComponent= component;
+            mDescriptor= descriptor;
+            mValue= descriptor.GetValue(component);
+         }
+
+         /// <see cref="IRestoreObject.Restore"/>
+         public void Restore()
+         {
+            mDescriptor.SetValue(mComponent, mValue);
+         }
+
+         private object mComponent;
+         private System.ComponentModel.PropertyDescriptor mDescriptor;
+         private object mValue;
       }
    }
 }
