@@ -20,9 +20,8 @@ namespace MaxExplorerBindings
          // The command is wrapped from the inside out: undo support around the material
          // assignment, a viewport redraw around that, and an adapter outside so it can be used as
          // a node command.
-         NodeCommand newCmd= new NodeCollectionCommandAdapter(
+         return new NodeCollectionCommandAdapter(
             new RedrawViewportCommand( new UndoableCommand(new AssignMaterialCommand()), true) );
-         return newCmd;
       }
 
       /// <see cref="Command.Name"/>

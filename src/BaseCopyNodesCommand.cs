@@ -15,8 +15,7 @@ namespace MaxExplorerBindings
       /// <returns>The new object</returns>
       public static Command Create()
       {
-         Command newCmd= new BaseCopyNodesCommand();
-         return newCmd;
+         return new BaseCopyNodesCommand();
       }
 
       /// <see cref="Command.Name"/>
@@ -47,7 +46,6 @@ namespace MaxExplorerBindings
          // When there is no Explorer nothing is done, and the clipboard keeps its previous
          // contents.
          List<ulong> ptrs= null;
-         ExplorerNodesClipData data= null;
          if(null != Explorer)
          {
             ptrs= new List<ulong>();
@@ -58,8 +56,7 @@ namespace MaxExplorerBindings
                Explorer.GetSelectedNodes());
             
             // True marks the entry as a copy, so a paste will duplicate the nodes.
-            data= new ExplorerNodesClipData(ptrs, true);
-            ExplorerNodesClipboard.SetData(data);
+            ExplorerNodesClipboard.SetData(new ExplorerNodesClipData(ptrs, true));
          } 
       }
 

@@ -15,8 +15,7 @@ namespace MaxExplorerBindings
       /// <returns>The new object</returns>
       public static Command Create()
       {
-         Command newCmd= new BaseCutNodesCommand();
-         return newCmd;
+         return new BaseCutNodesCommand();
       }
 
       /// <see cref="Command.Name"/>
@@ -46,7 +45,6 @@ namespace MaxExplorerBindings
       public override void Execute()
       {  
          List<ulong> ptrs= null;
-         ExplorerNodesClipData data= null;
          // When there is no Explorer nothing is done, and an earlier copy or cut stays on the
          // clipboard.
          if(null != Explorer)
@@ -57,8 +55,7 @@ namespace MaxExplorerBindings
 
             // False marks the entry as a cut, so a paste uses DoCutPasteNodes instead of
             // DoCopyPasteNodes.
-            data= new ExplorerNodesClipData(ptrs, false);
-            ExplorerNodesClipboard.SetData(data);
+            ExplorerNodesClipboard.SetData(new ExplorerNodesClipData(ptrs, false));
          } 
       }
 

@@ -17,8 +17,7 @@ namespace MaxExplorerBindings
       /// <returns>The new object</returns>
       public static Command Create()
       {
-         Command newCmd= new PasteNodesCommand();
-         return newCmd;
+         return new PasteNodesCommand();
       }
 
       /// <see cref="BasePasteNodesCommand.DoCopyPasteNodes"/>
