@@ -71,7 +71,7 @@ namespace MaxExplorerBindings
       /// <summary>
       /// Nodes to execute on
       /// </summary>
-      public override System.Collections.Generic.ICollection<TraversalNode> NodeCollection
+      public override ICollection<TraversalNode> NodeCollection
       {
          get { return mNodeCollection; }
          set { mNodeCollection = value; }
