@@ -45,18 +45,18 @@ namespace MaxExplorerBindings
       {  
          // When there is no Explorer nothing is done, and the clipboard keeps its previous
          // contents.
-         List<ulong> ptrs= null;
+         List<ulong> animHandles= null;
          if(null != Explorer)
          {
-            ptrs= new List<ulong>();
+            animHandles= new List<ulong>();
             // The scene root is left out of the list of handles, so it is never copied. An empty
             // selection still replaces the clipboard with an empty list.
             ExplorerUtilities.FillAnimHandleListWithoutSceneRoot(
-               ptrs, 
+               animHandles, 
                Explorer.GetSelectedNodes());
             
             // True marks the entry as a copy, so a paste will duplicate the nodes.
-            ExplorerNodesClipboard.SetData(new ExplorerNodesClipData(ptrs, true));
+            ExplorerNodesClipboard.SetData(new ExplorerNodesClipData(animHandles, true));
          } 
       }
 

@@ -44,18 +44,18 @@ namespace MaxExplorerBindings
       /// <see cref="Command.Execute"/>
       public override void Execute()
       {  
-         List<ulong> ptrs= null;
+         List<ulong> animHandles= null;
          // When there is no Explorer nothing is done, and an earlier copy or cut stays on the
          // clipboard.
          if(null != Explorer)
          {
-            ptrs= new List<ulong>();
+            animHandles= new List<ulong>();
             // The scene root is left out of the list of handles, so it is never cut.
-            ExplorerUtilities.FillAnimHandleListWithoutSceneRoot(ptrs, Explorer.GetSelectedNodes());
+            ExplorerUtilities.FillAnimHandleListWithoutSceneRoot(animHandles, Explorer.GetSelectedNodes());
 
             // False marks the entry as a cut, so a paste uses DoCutPasteNodes instead of
             // DoCopyPasteNodes.
-            ExplorerNodesClipboard.SetData(new ExplorerNodesClipData(ptrs, false));
+            ExplorerNodesClipboard.SetData(new ExplorerNodesClipData(animHandles, false));
          } 
       }
 
